@@ -115,9 +115,7 @@ public class GameGraphics : MonoBehaviour {
 			}
 			
 			if (Application.loadedLevel == 4){
-				// This key is spelled "Leve4", and any reader of the saved progress has to use the
-				// same spelling.
-				PlayerPrefs.SetInt("Leve4", 1);
+				PlayerPrefs.SetInt("Level4", 1);
 			}
 			
 			if (Application.loadedLevel == 5){

@@ -2,10 +2,10 @@ using UnityEngine;
 
 public class Parked : MonoBehaviour {
 	/// <summary>
-	/// Static, so one flag is shared by every instance and keeps its value across scene loads.
+	/// Static, so one flag is shared by every instance; Start clears it in each new scene.
 	/// </summary>
 	[HideInInspector] public static bool parkingdone;
-	 void start () {
+	 void Start () {
 
 		parkingdone = false;
 	}
