@@ -66,7 +66,7 @@ public static class Program {
 			Engine.Frame();
 			break;
 		case "wait":
-			for (int i = (int)Math.Round(float.Parse(rest, CultureInfo.InvariantCulture) * 50); i > 0 && !Engine.quit; i--) Engine.Frame();
+			for (int i = (int)Math.Round(float.Parse(rest, CultureInfo.InvariantCulture) * 50); i > 0; i--) Engine.Frame();
 			break;
 		case "key":
 			Engine.key = (KeyCode)Enum.Parse(typeof(KeyCode), rest);
