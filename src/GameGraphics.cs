@@ -27,6 +27,7 @@ public class GameGraphics : MonoBehaviour {
 	bool pauseAd;
 	bool clearAd=true;
 	bool failAd = true;
+	bool finished;
 	void Start () {
 		failed = false;
 		cleared = false;
@@ -82,8 +83,8 @@ public class GameGraphics : MonoBehaviour {
 	}
 	
 	void Update () {
-		// The countdown will start now:
-		timer-=Time.deltaTime;
+		// The countdown will start now, and stops once the finish is reached:
+		if (!finished) timer-=Time.deltaTime;
 		isInMyTimer = true;
 		// Casts before dividing, so 95.4 seconds gives minutes 1 and seconds 35; below zero the
 		// cast rounds toward zero and shows 00:00 for the first second.
@@ -93,10 +94,11 @@ public class GameGraphics : MonoBehaviour {
 	}
 	void OnTriggerEnter( Collider Col )
 	{
-		// Saving the cleared level happens at once, but the cleared screen waits two seconds
-		// through Delay.
+		// Saving the cleared level and stopping the clock happen at once, but the cleared screen
+		// waits two seconds through Delay.
 		if (Col.gameObject.tag == "lvlclr" && Col.gameObject.tag != "starting fences")
 		{
+			finished = true;
 			Invoke("Delay" , 2f);
 			print ("ajaaaaaaaa");
 		

@@ -117,6 +117,7 @@ public class JobTests : IDisposable {
 		Assert.Contains("style 22 (1024, 360, 160, 144)\n0\n", output);
 		Assert.Equal(3, Count(output, "Unity ad shown"));
 		Assert.Contains("Error: scene 11 can't be loaded: it is not in the build settings\n10\n0\n", output);
+		Assert.EndsWith("Unity ad shown\nFalse\n", Play("load 3", "wait 1", "set GameGraphics.timer 1", "trigger lvlclr", "wait 2", "show GameGraphics.failed"));
 	}
 
 	[Fact]
