@@ -204,9 +204,9 @@ public class MainMenu : MonoBehaviour {
 			if(levels == false){
 			
 			
-			GUI.DrawTexture( new Rect (Screen.width * 0.05f ,Screen.height * 0.1f,Screen.width * 0.375f,Screen.height * 0.375f), Name);
-
 			GUI.DrawTexture( new Rect (0f, 0f , Screen.width , Screen.height), Background);
+
+			GUI.DrawTexture( new Rect (Screen.width * 0.05f ,Screen.height * 0.1f,Screen.width * 0.375f,Screen.height * 0.375f), Name);
 			
 			
 			
