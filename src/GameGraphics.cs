@@ -18,7 +18,7 @@ public class GameGraphics : MonoBehaviour {
 	public Texture timerframe;
 	public AdmobMIRETRA_Interstitial x;
 	public Unity_Add y;
-	bool shah;
+	bool showHud;
 	public Texture clearedDialogue;
 	public RCCCarControllerV2 car;
 	public bool failed;
@@ -32,7 +32,7 @@ public class GameGraphics : MonoBehaviour {
 		failed = false;
 		cleared = false;
 		car.enabled = true;
-		shah = true;
+		showHud = true;
 		Time.timeScale = 1;
 		minutes = 0;
 		seconds = 0;
@@ -155,7 +155,7 @@ public class GameGraphics : MonoBehaviour {
 		car.enabled = false;
 	}
 	
-	void ruk()
+	void Fail()
 	{
 		failed = true;
 		Time.timeScale = 0f;
@@ -170,7 +170,7 @@ public class GameGraphics : MonoBehaviour {
 	{
 		if (Col.gameObject.tag == "starting fences")
 		{
-			Invoke("ruk" , 0.3f);
+			Invoke("Fail" , 0.3f);
 		}
 	}
 	
@@ -183,7 +183,7 @@ public class GameGraphics : MonoBehaviour {
 	void OnGUI () {
 		if (cleared) {
 			car.enabled=false;
-			shah=false;
+			showHud=false;
 			FindObjectOfType<RCCCarControllerV2>().engineSound.volume=0;
 			FindObjectOfType<RCCCarControllerV2>().skidSound.volume=0;
 			GUI.DrawTexture(new Rect((Screen.width*0),(Screen.height*0),Screen.width,Screen.height), clearedDialogue);
@@ -215,7 +215,7 @@ public class GameGraphics : MonoBehaviour {
 				failAd=false;
 			}
 			car.enabled=false;
-			shah=false;
+			showHud=false;
 			Time.timeScale=0;
 			FindObjectOfType<RCCCarControllerV2>().engineSound.volume=0;
 			FindObjectOfType<RCCCarControllerV2>().skidSound.volume=0;
@@ -234,9 +234,9 @@ public class GameGraphics : MonoBehaviour {
 			}
 		}
 		
-		// shah holds the in-play HUD; the cleared, failed and pause screens all clear it to hide
+		// showHud draws the in-play HUD; the cleared, failed and pause screens all clear it to hide
 		// the pause button and clock.
-		if (shah) {
+		if (showHud) {
 			
 			if (GUI.Button (new Rect (Screen.width * 0.01f, Screen.height * 0.01f, Screen.width * 0.07f, Screen.height * 0.1f),string.Empty,guiSkin.customStyles[25])) {
 				pause=true;
@@ -254,7 +254,7 @@ public class GameGraphics : MonoBehaviour {
 		
 		// Time running out is only checked here, so failure waits for the next GUI pass.
 		if (timer<=0) {
-			shah=false;
+			showHud=false;
 			failed=true;
 		}
 		
@@ -271,12 +271,12 @@ public class GameGraphics : MonoBehaviour {
 			FindObjectOfType<RCCCarControllerV2>().engineSound.volume=0;
 			FindObjectOfType<RCCCarControllerV2>().skidSound.volume=0;
 			car.enabled=false;
-			shah=false;
+			showHud=false;
 			// Resume restores the time scale and the car, the reverse of what the pause button and
 			// this screen switched off.
 			if (GUI.Button (new Rect (Screen.width * 0.825f, Screen.height * 0.01f, Screen.width * 0.125f, Screen.height * 0.2f),string.Empty,guiSkin.customStyles[26])) {
 				pause=false;
-				shah=true;
+				showHud=true;
 				Time.timeScale=1;
 				car.enabled=true;
 			}
